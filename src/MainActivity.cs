@@ -12,7 +12,6 @@ using Android.Widget;
 using Android.Content;
 using Android.Runtime;
 using Android.Text;
-using Android.Text.Style;
 
 using DordeNor.App;
 using System.Collections.Generic;
@@ -382,7 +381,7 @@ namespace DordeNor
                 {
                     // The code is appended to the path unescaped; the button is only enabled at
                     // eight characters, but the text is not otherwise checked.
-                    codeJson = await webClient.DownloadStringTaskAsync("https://www.codeportal.example/api/code/" + code);
+                    codeJson = await webClient.DownloadStringTaskAsync(Globals.CodePortalUrl + "/api/code/" + code);
                 }
                 catch (Exception ex)
                 {
@@ -409,7 +408,7 @@ namespace DordeNor
                     client.Headers.Add("user-agent", "Mozilla/5.0 (Windows NT 6.1; WOW64; rv:25.0) Gecko/20100101 Firefox/25.0");
                     try
                     {
-                        settings = await client.DownloadStringTaskAsync("https://www.codeportal.example/api/configuration");
+                        settings = await client.DownloadStringTaskAsync(Globals.CodePortalUrl + "/api/configuration");
                     }
                     catch (Exception ex)
                     {

@@ -305,6 +305,15 @@ namespace DordeNor {
 			// aapt resource value: 0x7f02000c
 			public const int play = 2130837516;
 			
+			// aapt resource value: 0x7f02000d
+			public const int download_button = 2130837517;
+			
+			// aapt resource value: 0x7f02000e
+			public const int broken_download = 2130837518;
+			
+			// aapt resource value: 0x7f02000f
+			public const int open_folder = 2130837519;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -325,46 +334,46 @@ namespace DordeNor {
 			public const int Btn50Dollar = 2131361830;
 			
 			// aapt resource value: 0x7f0a0020
-			public const int BtnFrontLink = 2131361824;
+			public const int front_button = 2131361824;
 			
 			// aapt resource value: 0x7f0a0023
 			public const int BtnShowSupport = 2131361827;
 			
 			// aapt resource value: 0x7f0a002e
-			public const int Listview = 2131361838;
+			public const int tasksListView = 2131361838;
 			
 			// aapt resource value: 0x7f0a0021
-			public const int TextCode = 2131361825;
+			public const int code_edittext = 2131361825;
 			
 			// aapt resource value: 0x7f0a0029
-			public const int Thumbnail = 2131361833;
+			public const int ivGameImage = 2131361833;
 			
 			// aapt resource value: 0x7f0a0028
 			public const int TopLayout = 2131361832;
 			
 			// aapt resource value: 0x7f0a002c
-			public const int TxtDescription = 2131361836;
+			public const int txtDescription = 2131361836;
 			
 			// aapt resource value: 0x7f0a001f
-			public const int TxtFrontMessage = 2131361823;
+			public const int front_text = 2131361823;
 			
 			// aapt resource value: 0x7f0a001d
-			public const int TxtListViewHeaderDescriptionText = 2131361821;
+			public const int textView2 = 2131361821;
 			
 			// aapt resource value: 0x7f0a001c
-			public const int TxtListViewHeaderHeaderText = 2131361820;
+			public const int textView1 = 2131361820;
 			
 			// aapt resource value: 0x7f0a002a
-			public const int TxtName = 2131361834;
+			public const int txtTitle = 2131361834;
 			
 			// aapt resource value: 0x7f0a0022
-			public const int UiButtonContinue = 2131361826;
+			public const int continue_button = 2131361826;
 			
 			// aapt resource value: 0x7f0a002d
-			public const int UiProgressBar = 2131361837;
+			public const int progressbar = 2131361837;
 			
 			// aapt resource value: 0x7f0a002b
-			public const int UiTaskButton = 2131361835;
+			public const int actionButton = 2131361835;
 			
 			// aapt resource value: 0x7f0a000d
 			public const int button_add_response = 2131361805;
@@ -427,13 +436,13 @@ namespace DordeNor {
 			public const int list_attachments = 2131361819;
 			
 			// aapt resource value: 0x7f0a001e
-			public const int maintoolbar = 2131361822;
+			public const int toolbar = 2131361822;
 			
 			// aapt resource value: 0x7f0a000f
 			public const int list_feedback_messages = 2131361807;
 			
 			// aapt resource value: 0x7f0a0030
-			public const int menu_delete = 2131361840;
+			public const int delete_action = 2131361840;
 			
 			// aapt resource value: 0x7f0a002f
 			public const int menu_info = 2131361839;
@@ -488,7 +497,7 @@ namespace DordeNor {
 			public const int hockeyapp_view_feedback_message = 2130968580;
 			
 			// aapt resource value: 0x7f040005
-			public const int ListViewHeaderTemplate = 2130968581;
+			public const int listview_tasks_header = 2130968581;
 			
 			// aapt resource value: 0x7f040006
 			public const int Main = 2130968582;
@@ -500,10 +509,10 @@ namespace DordeNor {
 			public const int Maintoolbar = 2130968584;
 			
 			// aapt resource value: 0x7f040009
-			public const int TaskListItem = 2130968585;
+			public const int GameInfoTask = 2130968585;
 			
 			// aapt resource value: 0x7f04000a
-			public const int Tasks = 2130968586;
+			public const int tasks = 2130968586;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -516,7 +525,7 @@ namespace DordeNor {
 		public class Menu {
 			
 			// aapt resource value: 0x7f090000
-			public const int maintoolbar_items = 2131296256;
+			public const int main_menu = 2131296256;
 			
 			static Menu() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

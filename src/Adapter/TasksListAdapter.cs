@@ -13,7 +13,6 @@ using DordeNor.App;
 using DordeNor.Items;
 using DordeNor.Tools;
 using HockeyApp;
-using Java.Net;
 using Square.Picasso;
 
 namespace DordeNor.Adapter

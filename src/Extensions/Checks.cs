@@ -35,7 +35,7 @@ namespace DordeNor.Extensions
 
                 try
                 {
-                    var result = await client.DownloadStringTaskAsync("https://updates.example/api/checkversion");
+                    var result = await client.DownloadStringTaskAsync(Globals.UpdatesUrl + "/api/checkversion");
                     response = JObject.Parse(result);
                     dynamic responseData = response;
 
