@@ -51,7 +51,6 @@ namespace Android.App
         public ActionBar ActionBar { get; private set; }
         public bool IsFinishing { get; internal set; }
         public bool IsTaskRoot => Device.Activities.IndexOf(this) == 0;
-        public View CurrentFocus => Focus;
         public LayoutInflater LayoutInflater => new LayoutInflater(this);
         public MenuInflater MenuInflater => new MenuInflater();
 
@@ -82,7 +81,7 @@ namespace Android.App
         public void Finish() => Device.Finish(this);
     }
 
-    public enum ProgressDialogStyle { Spinner, Horizontal }
+    public enum ProgressDialogStyle { Spinner }
 
     public class Dialog : Java.Lang.Object, IDialogInterface
     {
@@ -133,7 +132,7 @@ namespace Android.App
         internal bool Click(DialogButtonType which)
         {
             if (!_buttons.TryGetValue(which, out var button)) return false;
-            button.Handler?.Invoke(this, new DialogClickEventArgs(which));
+            button.Handler?.Invoke(this, new DialogClickEventArgs());
             Dismiss();
             return true;
         }

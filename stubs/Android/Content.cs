@@ -30,6 +30,7 @@ namespace Android.Content
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
 
         readonly Dictionary<string, string> _extras = new Dictionary<string, string>();
+        readonly List<string> _categories = new List<string>();
 
         public Intent(string action, Android.Net.Uri uri = null)
         {
@@ -44,11 +45,10 @@ namespace Android.Content
         public string Type { get; set; }
         /// <summary>The activity class named, or null for an implicit intent.</summary>
         public System.Type Component { get; set; }
-        public ICollection<string> Categories { get; } = new List<string>();
 
-        public Intent AddCategory(string category) { Categories.Add(category); return this; }
+        public Intent AddCategory(string category) { _categories.Add(category); return this; }
 
-        public bool HasCategory(string category) => Categories.Contains(category);
+        public bool HasCategory(string category) => _categories.Contains(category);
 
         public Intent PutExtra(string name, string value) { _extras[name] = value; return this; }
 
@@ -61,18 +61,9 @@ namespace Android.Content
 
     public enum DialogButtonType { Negative = -2, Positive = -1 }
 
-    public class DialogClickEventArgs : EventArgs
-    {
-        public DialogClickEventArgs(DialogButtonType which) => Which = which;
+    public class DialogClickEventArgs : EventArgs { }
 
-        public DialogButtonType Which { get; }
-    }
-
-    public interface IDialogInterface
-    {
-        void Cancel();
-        void Dismiss();
-    }
+    public interface IDialogInterface { }
 
     public interface IDialogInterfaceOnKeyListener
     {
@@ -110,7 +101,7 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
-    public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
+    public enum LaunchMode { SingleTop = 1 }
 
     [Flags]
     public enum ConfigChanges { Orientation = 0x80, KeyboardHidden = 0x20, ScreenSize = 0x400 }

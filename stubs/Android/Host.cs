@@ -152,7 +152,7 @@ namespace Android.Host
         {
             var wasTop = Top == activity;
             activity.OnDestroy();
-            Dialogs.RemoveAll(d => d.Context == activity);
+            foreach (var dialog in Dialogs.Where(d => d.Context == activity).ToList()) dialog.Dismiss();
             Activities.Remove(activity);
             Print("activity finished: " + activity.GetType().Name);
             if (wasTop) Top?.OnResume();
@@ -267,7 +267,7 @@ namespace Android.Host
                     continue;
                 }
                 var activity = Top;
-                if (activity == null || activity.CurrentFocus?.DispatchKey(e) == true) continue;
+                if (activity == null || activity.Focus?.DispatchKey(e) == true) continue;
                 if (action == KeyEventActions.Up && code == Keycode.Back) activity.OnBackPressed();
             }
         }

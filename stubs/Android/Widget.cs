@@ -67,7 +67,7 @@ namespace Android.Widget
 
     public class Toolbar : ViewGroup { }
 
-    public enum ChoiceMode { None, Single }
+    public enum ChoiceMode { Single = 1 }
 
     public abstract class BaseAdapter : Java.Lang.Object
     {

@@ -39,9 +39,12 @@ namespace DordeNor.Tests
         }
 
         [Fact]
-        public void ARowDownloadsItsFileThenOpensIt()
+        public void ARowDownloadsItsFileUnderItsContentDispositionNameThenOpensIt()
         {
-            OpenTasks();
+            OpenTasks(data: () => Edit("codes/SAMPLE01.json", ("apks", new[]
+            {
+                new { name = "Readme", description = "A plain text file", download_url = "/files/readme.txt?code=SAMPLE01", logo_url = "" },
+            })));
             Run("row 0");
             Assert.True(Logged("toast: Readme Download Started."));
             WaitFor(() => Logged("toast: Readme Download Finished."));
@@ -68,7 +71,11 @@ namespace DordeNor.Tests
         [Fact]
         public void ThrottlingKeepsAPleaseWaitDialogUpWhoseBackKeyAsksToLeave()
         {
-            OpenTasks(data: () => Edit("configuration.json", ("throttling_status", "on")));
+            OpenTasks(data: () =>
+            {
+                Edit("configuration.json", ("throttling_status", "on"));
+                File.WriteAllBytes(Path.Combine(Data, "files", "readme.txt"), new byte[64 << 20]);
+            });
             Run("row 0");
             Assert.Equal("Downloading file... Please wait.", Dialog.Message);
             Run("key back");
@@ -76,6 +83,8 @@ namespace DordeNor.Tests
             Run("button positive");
             Assert.IsType<MainActivity>(Device.Top);
             Assert.Empty(Device.Dialogs);
+            WaitFor(() => Logged("metrics: DownloadFileException"));
+            Assert.False(Logged("Download Finished."));
         }
 
         [Fact]
