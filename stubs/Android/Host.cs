@@ -49,7 +49,7 @@ namespace Android.Host
         {
             if (!_queue.TryTake(out var item, timeoutMs)) return false;
             try { item.Item1(item.Item2); }
-            catch (Exception e) { Device.Crash = e; Device.Print("FATAL EXCEPTION: " + e); }
+            catch (Exception e) { Device.Print("FATAL EXCEPTION: " + e); }
             return true;
         }
     }
@@ -63,8 +63,7 @@ namespace Android.Host
         /// <summary>Intents that no activity of the app handles: they went to another app.</summary>
         public static readonly List<Intent> OtherApps = new List<Intent>();
         public static readonly List<string> Log = new List<string>();
-        public static TextWriter Out = Console.Out;
-        public static Exception Crash;
+        static readonly TextWriter Out = Console.Out;
         public static string Folder { get; private set; }
         static Assembly _app;
         static XElement _manifest;
@@ -166,7 +165,6 @@ namespace Android.Host
             Dialogs.Clear();
             OtherApps.Clear();
             lock (Log) Log.Clear();
-            Crash = null;
             File.Delete(PreferencesFile);
             Android.Preferences.PreferenceManager.Preferences = null;
         }
@@ -209,6 +207,8 @@ namespace Android.Host
 
         static bool Run(string command, string arg, string rest)
         {
+            // A dialog covers the screen: only keys and its buttons reach the app.
+            if (TopDialog != null && new[] { "type", "tap", "row", "menu" }.Contains(command)) return false;
             switch (command)
             {
                 case "screen": Out.Write(Screen()); return true;
