@@ -66,6 +66,7 @@ namespace Android.Host
         static readonly TextWriter Out = Console.Out;
         public static string Folder { get; private set; }
         static Assembly _app;
+        static Type _resource;
         static XElement _manifest;
         internal static byte[] Certificate;
 
@@ -77,6 +78,7 @@ namespace Android.Host
         public static void Init(Assembly app, string folder, string signingCert)
         {
             _app = app;
+            _resource = app.GetTypes().First(t => t.Name == "Resource" && t.DeclaringType == null);
             Folder = Path.GetFullPath(folder);
             var storage = Directory.CreateDirectory(Path.Combine(Folder, "sdcard")).FullName;
             Android.OS.Environment.ExternalStorageDirectory = new Java.IO.File(storage);
@@ -170,8 +172,7 @@ namespace Android.Host
         }
 
         // Resources: a number maps to the name of its constant in the app's Resource class.
-        static Type ResourceClass(string kind) =>
-            _app.GetTypes().First(t => t.Name == kind && t.DeclaringType?.Name == "Resource");
+        static Type ResourceClass(string kind) => _resource.GetNestedType(kind);
 
         internal static string ResourceName(string kind, int value) =>
             ResourceClass(kind).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == value)?.Name;
