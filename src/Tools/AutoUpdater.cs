@@ -77,6 +77,7 @@ namespace DordeNor.Tools
                             {"AppTime", ApplicationEx.Current.GetAppTimeInSeconds}
                         });
 
+                    progress.Dismiss();
                     // A bare throw keeps the original stack trace for the caller.
                     throw;
                 }

@@ -42,13 +42,19 @@ namespace DordeNor.Tests
         }
 
         [Theory]
-        [InlineData("com.aot.dordenor", "CN=Someone else")]
-        [InlineData("com.example.other", null)]
-        public void AnUpdateSignedOrNamedOtherwiseIsDeletedAndNotOpened(string package, string otherSigner)
+        [InlineData("com.aot.dordenor", "CN=Someone else", "StartNewVersionException")]
+        [InlineData("com.example.other", null, "StartNewVersionException")]
+        [InlineData(null, null, "DownloadUpdateException")]
+        public void AnUpdateSignedNamedOtherwiseOrMissingIsNotOpenedAndTheAppGoesOn(string package, string otherSigner, string failure)
         {
-            Launch(null, () => ServeUpdate(package, otherSigner == null ? Signer : Certificate(otherSigner)));
-            WaitFor(() => Logged("metrics: StartNewVersionException"));
-            Assert.False(File.Exists(Downloaded));
+            Launch(null, () =>
+            {
+                if (package == null) Edit("version.json", ("latest_version", 2));
+                else ServeUpdate(package, otherSigner == null ? Signer : Certificate(otherSigner));
+            });
+            WaitFor(() => Logged("metrics: " + failure) && Logged("metrics: CheckForUpdatesException"));
+            Assert.Null(Device.TopDialog);
+            if (package != null) Assert.False(File.Exists(Downloaded));
             Assert.Empty(Device.OtherApps);
             Run("type code_edittext SAMPLE01", "tap continue_button");
             WaitFor(() => Device.Top is TasksActivity);
