@@ -51,6 +51,7 @@ namespace DordeNor
             {
                 // Finish here to cause the activity to end and 
                 // no longer be saved into recent tasks.
+                base.OnCreate(savedInstanceState);
                 Finish();
                 return;
             }
@@ -88,10 +89,28 @@ namespace DordeNor
             // Read Intent Extra for Code Information
             var codeData = Intent.GetStringExtra("CodeData") ?? "Data is not available";
 
-            // Throws on malformed JSON, and this parse has no try/catch. When the "CodeData" extra
-            // is missing, the fallback text "Data is not available" is not JSON, so it throws here
-            // as well.
-            dynamic packageInfo = JObject.Parse(codeData);
+            // Malformed JSON, or the fallback text when the "CodeData" extra is missing, is
+            // reported, and the screen goes on with an empty package.
+            dynamic packageInfo = new JObject();
+            try
+            {
+                packageInfo = JObject.Parse(codeData);
+            }
+            catch (Exception e)
+            {
+                var eventName = "JsonReaderCodeDataException";
+                var properties = new Dictionary<string, string>
+                {
+                    { "Error", e.Message },
+                    { "Json", codeData },
+                };
+                var metrics = new Dictionary<string, double>
+                {
+                    {"AppTime", ApplicationEx.Current.GetAppTimeInSeconds },
+                };
+
+                MetricsManager.TrackEvent(eventName, properties, metrics);
+            }
 
             // Set title and description for actionbar.
             try
@@ -116,11 +135,10 @@ namespace DordeNor
                 MetricsManager.TrackEvent(eventName, properties, metrics);
             }
 
-            // A missing "apks" key yields null, and the ToObject call below then fails, because it
-            // is not guarded like the title lookup above.
+            // A missing or null "apks" gives an empty list.
             var taskItems = packageInfo.apks;
 
-            var tasks = taskItems.ToObject<List<TaskInfo>>();
+            List<TaskInfo> tasks = taskItems?.ToObject<List<TaskInfo>>() ?? new List<TaskInfo>();
 
             // Process Options Data
             bool messageStatus = false;

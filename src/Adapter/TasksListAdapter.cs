@@ -297,6 +297,7 @@ namespace DordeNor.Adapter
                         currItem.BrokenState = ex.Message;
                         uiTaskButton.SetImageResource(Resource.Drawable.broken_download);
                     }
+                    ApplicationEx.Current.RemoveWebClient(downloadFileClient);
                 }
 
                 if (_throttling)

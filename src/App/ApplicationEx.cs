@@ -37,9 +37,14 @@ namespace DordeNor.App
             _webClients.Add(webclient);
         }
 
+        public void RemoveWebClient(System.Net.WebClient webclient)
+        {
+            _webClients.Remove(webclient);
+        }
+
         /// <summary>
-        /// The list is never cleared, so disposed clients stay in it and are cancelled again on the
-        /// next call; one failing client does not stop the rest.
+        /// A client leaves the list when its download ends; one failing client does not stop the
+        /// rest.
         /// </summary>
         public void CancelAllWebClients()
         {

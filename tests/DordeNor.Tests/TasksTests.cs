@@ -36,6 +36,12 @@ namespace DordeNor.Tests
             Assert.DoesNotContain("ivGameImage image", Row(1));
             Assert.Contains("actionButton image broken_download", Row(1));
             Assert.Contains("actionButton image broken_download", Row(2));
+
+            // A package without "apks" opens with its header and no rows.
+            OpenTasks(data: () => File.WriteAllText(Path.Combine(Data, "codes", "SAMPLE01.json"), "{ \"status\": \"200\", \"package_name\": \"No files\" }"));
+            Assert.Contains("textView1 \"No files\"", Screen);
+            Assert.DoesNotContain("row 0", Screen);
+            Assert.True(Logged("metrics: TasksActivityStarted"));
         }
 
         [Fact]
