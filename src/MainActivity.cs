@@ -114,18 +114,17 @@ namespace DordeNor
                 // the notice button hidden.
                 if (frontSettings.front_message_status == "on")
                 {
-                    var _uiFrontButton = FindViewById<Button>(Resource.Id.front_button);
-                    _uiFrontButton.Visibility = ViewStates.Visible;
-                    _uiFrontButton.Text = frontSettings.front_message_button_label;
+                    var uiFrontButton = FindViewById<Button>(Resource.Id.front_button);
+                    uiFrontButton.Visibility = ViewStates.Visible;
+                    uiFrontButton.Text = frontSettings.front_message_button_label;
                     // The handler captures the dynamic settings, so the link is read when the
                     // button is tapped, not when the notice is set up.
-                    _uiFrontButton.Click += (object sender, EventArgs args) =>
+                    uiFrontButton.Click += (object sender, EventArgs args) =>
                     {
                         try
                         {
-                            string action = "android.intent.action.VIEW";
                             Android.Net.Uri uri = Android.Net.Uri.Parse((string)frontSettings.front_message_link);
-                            Intent intent = new Intent(action, uri);
+                            Intent intent = new Intent(Intent.ActionView, uri);
                             // StartActivity throws when no app handles the link; the catch keeps
                             // that from crashing the screen.
                             StartActivity(intent);
@@ -142,9 +141,9 @@ namespace DordeNor
                         }
                     };
 
-                    var _uiFrontText = FindViewById<TextView>(Resource.Id.front_text);
-                    _uiFrontButton.Visibility = ViewStates.Visible;
-                    _uiFrontText.Text = frontSettings.front_message_text;
+                    var uiFrontText = FindViewById<TextView>(Resource.Id.front_text);
+                    uiFrontButton.Visibility = ViewStates.Visible;
+                    uiFrontText.Text = frontSettings.front_message_text;
                 }
             }
             catch (Exception e)
@@ -436,7 +435,7 @@ namespace DordeNor
                 {
                     // Parsing runs off the UI thread; a non-object or malformed body throws and
                     // ends the flow with an error dialog, with the raw JSON added to the event.
-                    codeJObject = await Task.Run(() => (JObject)JObject.Parse(codeJson));
+                    codeJObject = await Task.Run(() => JObject.Parse(codeJson));
                 }
                 catch (Exception ex)
                 {
@@ -547,7 +546,7 @@ namespace DordeNor
             {
                 try
                 {
-                    var t1 = await client.DownloadStringTaskAsync("https://www.codeportal.example/");
+                    await client.DownloadStringTaskAsync("https://www.codeportal.example/");
                 }
                 catch(Exception e)
                 {
