@@ -39,15 +39,15 @@ namespace DordeNor
         {
             Console.BackgroundColor = ConsoleColor.Red;
             Console.WriteLine("IsTaskRoot " + IsTaskRoot);
-            Console.WriteLine("HasCategory " + Intent.HasCategory("android.intent.category.LAUNCHER"));
+            Console.WriteLine("HasCategory " + Intent.HasCategory(Intent.CategoryLauncher));
             Console.WriteLine("Action " + Intent.Action);
             Console.WriteLine("ActionMain android.intent.action.MAIN");
             Console.ResetColor();
             // The temporary intent.HasCategory is a workaround to test if the 
             // createShortcutIntent is part of the received intent
             if (!IsTaskRoot
-                && Intent.HasCategory("android.intent.category.LAUNCHER")
-                && Intent.Action != null && Intent.Action.Equals("android.intent.action.MAIN"))
+                && Intent.HasCategory(Intent.CategoryLauncher)
+                && Intent.Action != null && Intent.Action.Equals(Intent.ActionMain))
             {
                 // Finish here to cause the activity to end and 
                 // no longer be saved into recent tasks.
@@ -148,7 +148,7 @@ namespace DordeNor
             string message_button_label = "";
             string message_button_link = "";
             int messageDelay = 0;
-            int message_timer = 0;
+            int influencerDelay = 0;
             string optionsData = null;
             try
             {
@@ -165,7 +165,7 @@ namespace DordeNor
                 // dynamic message about 5 seconds after loading. A negative value other than -1
                 // makes Task.Delay throw.
                 messageDelay = optionsInfo.message_timer;
-                message_timer = optionsInfo.influencer_timer;
+                influencerDelay = optionsInfo.influencer_timer;
                 messageTitle = optionsInfo.message_title;
                 messageText = optionsInfo.message_text;
                 message_button_label = optionsInfo.message_button_label;
@@ -265,7 +265,7 @@ namespace DordeNor
                         // Awaited before the dynamic message. So the dynamic message's delay
                         // starts only after the influencer dialog is dismissed, and the two delays
                         // add up.
-                        await DisplayDelayedInfluencerMessage(title, message, message_timer);
+                        await DisplayDelayedInfluencerMessage(title, message, influencerDelay);
                     }
                 }
                 catch (Exception)
