@@ -21,22 +21,22 @@ namespace DordeNor.Adapter
     {
         private readonly Context _context;
         private readonly bool _throttling;
-        private readonly System.Collections.Generic.List<TaskInfo> _mItem = new System.Collections.Generic.List<TaskInfo>();
+        private readonly System.Collections.Generic.List<TaskInfo> _items = new System.Collections.Generic.List<TaskInfo>();
 
-        public TasksListAdapter(Context mcontext, System.Collections.Generic.List<TaskInfo> mItems, bool throttling)
+        public TasksListAdapter(Context context, System.Collections.Generic.List<TaskInfo> items, bool throttling)
         {
-            _mItem.Clear();
-            _mItem = mItems;
-            _context = mcontext;
+            _items.Clear();
+            _items = items;
+            _context = context;
             _throttling = throttling;
             NotifyDataSetChanged();
         }
 
         public Context MContext { get; private set; }
 
-        public override TaskInfo this[int position] => _mItem[position];
+        public override TaskInfo this[int position] => _items[position];
 
-        public override int Count => _mItem.Count;
+        public override int Count => _items.Count;
 
         public override long GetItemId(int position)
         {
@@ -45,7 +45,7 @@ namespace DordeNor.Adapter
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
-            var currItem = _mItem[position];
+            var currItem = _items[position];
             View view;
             if (currItem.ViewObject != null)
             {
@@ -108,8 +108,7 @@ namespace DordeNor.Adapter
                     req.UserAgent =
                         "Mozilla/5.0 (Windows NT 6.1; WOW64; rv:25.0) Gecko/20100101 Firefox/25.0";
                     req.Method = "HEAD";
-                    var mresp = (HttpWebResponse) await req.GetResponseAsync();
-                    using (var response = mresp)
+                    using (var response = (HttpWebResponse) await req.GetResponseAsync())
                     {
 
                         System.Console.WriteLine("{0} {1}", response.ContentLength, response.ContentType);
@@ -122,8 +121,7 @@ namespace DordeNor.Adapter
                         var fileExtension = string.Empty;
                         try
                         {
-                            var singleton = Android.Webkit.MimeTypeMap.Singleton;
-                            fileExtension = singleton.GetExtensionFromMimeType(response.ContentType);
+                            fileExtension = Android.Webkit.MimeTypeMap.Singleton.GetExtensionFromMimeType(response.ContentType);
 
                             var cd = response.Headers["Content-Disposition"];
                             var contentDisposition = ContentDispositionHeaderValue.Parse(cd);
