@@ -18,9 +18,8 @@ namespace DordeNor.Tools
         public static void StartActivity(Context context, string filePath)
         {
             var file = new Java.IO.File(filePath);
-            var webkit = MimeTypeMap.Singleton;
             var fileExtension = Path.GetExtension(file.Name) ?? ".";
-            var mimetype = webkit.GetMimeTypeFromExtension(fileExtension.Replace(".", "")) ?? "*/*";
+            var mimetype = MimeTypeMap.Singleton.GetMimeTypeFromExtension(fileExtension.Replace(".", "")) ?? "*/*";
 
             var intent = new Intent(Intent.ActionView);
             var androidUri = Android.Net.Uri.FromFile(file);
